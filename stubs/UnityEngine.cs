@@ -1,5 +1,5 @@
-// A plain stand-in for the Unity engine, which is not rebuilt: the members that src/ calls, AddComponent for
-// the start, and Engine.Frame: one frame on game time in Unity's order, reaching the scripts' methods by name.
+// A plain stand-in for the Unity engine, which is not rebuilt: what src/ and the start call, and Engine.Frame,
+// one frame in Unity's order.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
