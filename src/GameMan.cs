@@ -56,7 +56,7 @@ public class GameMan : MonoBehaviour
     /// </summary>
     private void OnCollisionEnter(Collision col)
     {
-        if (col.gameObject.tag == "Player")
+        if (col.gameObject.tag == "Player" && licz == true)
         {
             // Started by name, so renaming the coroutine breaks this call silently.
             StartCoroutine("count");

@@ -64,12 +64,16 @@ public class JobTests
         Hold(0, 0, 7);
         Assert.False(goal.text.activeSelf);
         Hold(0, 1, 13); // reaches the goal at 1.7 or 1.8 s
-        Hold(0, 0, 47);
+        Hold(0, -1, 5);
+        Hold(0, 1, 42); // bumps it again
         Assert.True(goal.text.activeSelf && Cursor.visible);
         Assert.Equal("Time: 1", goal.Stoper.text);
         Hold(0, 1, 4);
         Assert.Equal("Mummy Maze", goal.Stoper.text);
         Assert.True(goal.play.activeSelf && goal.leave.activeSelf);
         Assert.Equal((0f, starts), (goal.time, (mummy.position, view.position)));
+        goal.Click();
+        Hold(0, 0, 10);
+        Assert.False(goal.reset);
     }
 }
