@@ -19,28 +19,28 @@ public class Mummy : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float y = Input.GetAxis("Horizontal");
-        float x = Input.GetAxis("Vertical");
+        float x = Input.GetAxis("Horizontal");
+        float z = Input.GetAxis("Vertical");
 
         // Later checks overwrite earlier ones, so with two keys held the vertical direction wins.
-        if (y > 0)
+        if (x > 0)
         {
             transform.eulerAngles = new Vector3(0, 90, 0);
         }
-        if (y < 0)
+        if (x < 0)
         {
             transform.eulerAngles = new Vector3(0, 270, 0);
         }
-        if (x > 0)
+        if (z > 0)
         {
             transform.eulerAngles = new Vector3(0, 0, 0);
         }
 
-        if (x < 0)
+        if (z < 0)
         {
             transform.eulerAngles = new Vector3(0, 180, 0);
         }
-        if (x != 0 || y != 0)
+        if (z != 0 || x != 0)
         {
             anim.SetBool("isWalk", true);
         }
@@ -50,7 +50,7 @@ public class Mummy : MonoBehaviour
         }
         // Sets velocity outright each frame, which replaces any vertical velocity, and diagonal
         // input gives a speed above 4.
-        Vector3 movement = new Vector3(y, 0, x) * 4f;
+        Vector3 movement = new Vector3(x, 0, z) * 4f;
         rg.velocity = movement;
         // Applied after the velocity, repeating every frame while reset stays true.
         if (gm.reset == true)
