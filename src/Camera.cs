@@ -11,7 +11,7 @@ public class Camera : MonoBehaviour
     Vector3 offset;
     GameMan gm;
     public GameObject Man;
-    private bool tak;
+    private bool risen;
     Vector3 first;
     void Start()
     {
@@ -29,8 +29,8 @@ public class Camera : MonoBehaviour
     {
         if (pos.y <= 5.5f  && gm.kamera== true) { pos.y +=  1f * Time.deltaTime; transform.position = pos; }
         // Once pos.y reaches 5.5 the rise stops and following starts.
-        if (pos.y >= 5.5f) tak = true; else { tak = false; }
-        if (tak == true) 
+        if (pos.y >= 5.5f) risen = true; else { risen = false; }
+        if (risen == true) 
         {
             transform.position = player.transform.position + offset;
         }
